@@ -1038,10 +1038,10 @@ namespace RFS1000
                         }
                     }
                 }
-                else if (DeviceList.Text.StartsWith("COM") || DeviceList.Text.StartsWith("TTY"))
+                else if (DeviceList.Text.StartsWith("COM") || DeviceList.Text.StartsWith("TTY") || DeviceList.Text.StartsWith("/dev/tty"))
                 {
-                    // The serial branch is picked by the prefix of the whole DeviceList text. For
-                    // any other text, neither branch runs.
+                    // The serial branch is picked by the prefix of the whole DeviceList text:
+                    // COMn, TTY or a /dev/tty path. For any other text, neither branch runs.
                     globalIsTCPlink = false;
                     killPort();
                     
@@ -1251,6 +1251,14 @@ namespace RFS1000
 
             sendCmd("*LAN " + mychoice);
         }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e) { Close(); }
+
+        private void connectToolStripMenuItem1_Click(object sender, EventArgs e) { buttonConnect.PerformClick(); }
+
+        private void deviceInfoToolStripMenuItem_Click(object sender, EventArgs e) { tabControl.SelectedTab = devTab; }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e) { tabControl.SelectedTab = aboutTab; }
 
         private void buttonPowerPlus_Click(object sender, EventArgs e)
         {

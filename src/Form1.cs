@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Threading;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
+using RFS1000.Properties;
 
 namespace RFS1000
 {
@@ -670,9 +671,9 @@ namespace RFS1000
             
             //USE THE XPORT PROPRIETARY PROTOCOL
             UdpClient zSearch = new UdpClient();
-            // The query goes to the broadcast address, so only units on the local subnet can
-            // answer.
-            IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Broadcast, (Int32)UDP_XPORT_PORT); 
+            // The query goes to the DiscoveryAddress setting, by default the broadcast address,
+            // so only units on the local subnet can answer.
+            IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Settings.Default.DiscoveryAddress), (Int32)UDP_XPORT_PORT); 
             Byte[] xport_search = {0,0,0,0xF6}; //RETURN A "SU" PACKET
             zSearch.Send(xport_search, xport_search.Length, ipEndLocal);
             IPEndPoint ipEnd = new IPEndPoint(IPAddress.Any, 0);
@@ -1024,7 +1025,7 @@ namespace RFS1000
             DevCalDateBox.Text = "Calibration Date: " + GARNOTIXCalDate;
             currCalDate.Text = GARNOTIXCalDate.ToString();
 
-            dateTimePicker.Text = DateTime.Now.ToString("yyyyMMMMdd");
+            dateTimePicker.Value = DateTime.Now;
         }
 
         private void readDeviceSettings()
