@@ -69,8 +69,6 @@ namespace DeviceStub
 
         public int ListCount { get { lock (Gate) return list.Count; } }
 
-        public bool Heard(string line) { lock (Gate) return Received.Contains(line); }
-
         /// <summary>Takes one command line; returns the reply line, or null for a command.</summary>
         public string Handle(string line)
         {

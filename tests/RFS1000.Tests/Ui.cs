@@ -71,6 +71,8 @@ namespace RFS1000.Tests
 
         public void Click(string control) { Raise(control, "OnClick", EventArgs.Empty); }
 
+        public void Press(string button) { Get<Button>(button).PerformClick(); }
+
         public void Key(string control, Keys key, string on = "OnKeyUp") { Raise(control, on, new KeyEventArgs(key)); }
 
         public string Text(string control) { return Get<Control>(control).Text; }
@@ -85,7 +87,7 @@ namespace RFS1000.Tests
 
         /// <summary>Closes the next modal dialog (a MessageBox or prompt) with the given result,
         /// from a timer that the dialog's own loop runs.</summary>
-        public void Answer(DialogResult result, Action<Form> fill = null)
+        public System.Windows.Forms.Timer Answer(DialogResult result, Action<Form> fill = null)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -98,6 +100,7 @@ namespace RFS1000.Tests
                 dialog.DialogResult = result;
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Runs the message loop until the condition holds or the time runs out.</summary>
@@ -112,8 +115,31 @@ namespace RFS1000.Tests
             return until();
         }
 
+        /// <summary>Waits until the stand-in has heard nothing new for a moment: what the program
+        /// wrote without waiting for a reply has then been handled.</summary>
+        public void Settle()
+        {
+            int seen = -1;
+            for (int i = 0; i < 40 && seen != Mark; i++)
+            {
+                seen = Mark;
+                Thread.Sleep(150);
+            }
+        }
+
         /// <summary>The commands the stand-in received since the given count.</summary>
-        public List<string> Since(int mark) { lock (Dev.Gate) return Dev.Received.Skip(mark).ToList(); }
+        public List<string> Since(int mark)
+        {
+            Settle();
+            lock (Dev.Gate) return Dev.Received.Skip(mark).ToList();
+        }
+
+        /// <summary>What the stand-in holds for a setting, once it has handled what was sent.</summary>
+        public string Holds(string key)
+        {
+            Settle();
+            return Dev[key];
+        }
 
         public int Mark { get { lock (Dev.Gate) return Dev.Received.Count; } }
 
