@@ -744,20 +744,21 @@ namespace RFS1000
 
         private void CWPhaseAdjBox_ValueChanged(object sender, EventArgs e)
         {
-            // Values above 360 or below 0 are moved by one full turn and written back to the box
-            // without sending. For example, 370 becomes 10 and -15 becomes 345. PHASE goes out
-            // only for values within 0..360, and only while the control is enabled.
+            // Values above 360 or below 0 are moved by one full turn and written back to the box,
+            // which raises this handler again for the wrapped value. For example, 370 becomes 10
+            // and -15 becomes 345. PHASE goes out only for values within 0..360, and only while
+            // the control is enabled.
             Double localvalue = (Double)((NumericUpDown)sender).Value;
 
             if (localvalue > 360)
             {
                 localvalue -= 360;
-                CWPhaseAdjBox.Text = localvalue.ToString();
+                CWPhaseAdjBox.Value = (decimal)localvalue;
             }
             else if (localvalue < 0)
             {
                 localvalue += 360;
-                CWPhaseAdjBox.Text = localvalue.ToString();
+                CWPhaseAdjBox.Value = (decimal)localvalue;
             }
             else
             {

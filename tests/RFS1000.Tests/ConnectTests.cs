@@ -46,7 +46,7 @@ namespace RFS1000.Tests
             {
                 ui.Connect();
                 AssertReadFromDevice(ui);
-                ui.Get<Button>("buttonConnect").PerformClick();
+                ui.Press("buttonConnect");
                 Assert.Equal("Connect", ui.Text("buttonConnect"));
                 Assert.Equal("Serial: ", ui.Text("DevSNBox"));
                 Assert.Equal("", ui.Text("CWFreqBox"));
@@ -73,7 +73,7 @@ namespace RFS1000.Tests
             {
                 int mark = ui.Mark;
                 ui.Get<ComboBox>("DeviceList").Text = "127.0.0.2";
-                ui.Get<Button>("buttonConnect").PerformClick();
+                ui.Press("buttonConnect");
                 Assert.Equal("Serial: ", ui.Text("DevSNBox"));
                 Assert.Empty(ui.Since(mark));
             }

@@ -8,19 +8,10 @@ namespace RFS1000.Tests
 {
     public class DeviceTabTests
     {
-        static Ui Connected(bool serial = false, params string[] setup)
-        {
-            Generator dev = new Generator();
-            foreach (string cmd in setup) dev.Handle(cmd);
-            Ui ui = new Ui(serial: serial, dev: dev);
-            ui.Connect(serial ? ui.SerialPath : "127.0.0.1");
-            return ui;
-        }
-
         [Fact]
         public void ACustomNameIsSavedAndShownButNotOneOverFifteenCharacters()
         {
-            using (Ui ui = Connected())
+            using (Ui ui = Ui.Connected())
             {
                 ui.Press("DevSetName");
                 Assert.True(ui.Get<TextBox>("DevAlias").Visible);
@@ -43,7 +34,7 @@ namespace RFS1000.Tests
         [Fact]
         public void TemperatureCompensationShowsAndSetsTheUnitsState()
         {
-            using (Ui ui = Connected(false, "CALTEMP OFF"))
+            using (Ui ui = Ui.Connected(false, "CALTEMP OFF"))
             {
                 CheckBox box = ui.Get<CheckBox>("checkBoxTempCal");
                 Assert.False(box.Checked);
@@ -58,7 +49,7 @@ namespace RFS1000.Tests
         [Fact]
         public void SpurModeIsShownWithoutEchoAndSavedOnlyOnYes()
         {
-            using (Ui ui = Connected(false, "SPURMODE 2"))
+            using (Ui ui = Ui.Connected(false, "SPURMODE 2"))
             {
                 ComboBox box = ui.Get<ComboBox>("comboBoxSpurMode");
                 Assert.Equal(2, box.SelectedIndex);
@@ -79,7 +70,7 @@ namespace RFS1000.Tests
         [Fact]
         public void SavedDefaultsComeBackAfterReset()
         {
-            using (Ui ui = Connected(false, "FREQ:CW 3000MHZ"))
+            using (Ui ui = Ui.Connected(false, "FREQ:CW 3000MHZ"))
             {
                 ui.Answer(DialogResult.Yes);
                 ui.Press("saveDefaultBttn");
@@ -93,7 +84,7 @@ namespace RFS1000.Tests
         [Fact]
         public void ErrorsAreReadAndAnErrorRereadsTheReference()
         {
-            using (Ui ui = Connected())
+            using (Ui ui = Ui.Connected())
             {
                 StatusStrip strip = ui.Get<StatusStrip>("statusStrip1");
                 Color plain = strip.BackColor;
@@ -113,7 +104,7 @@ namespace RFS1000.Tests
         [Fact]
         public void TheCommandBoxSendsValidCommands()
         {
-            using (Ui ui = Connected())
+            using (Ui ui = Ui.Connected())
             {
                 ComboBox box = ui.Get<ComboBox>("DeviceListmand");
                 box.Text = "OUTP:STAT ON";
@@ -137,7 +128,7 @@ namespace RFS1000.Tests
         [Fact]
         public void ResetFromTheCommandBoxResetsTheUnitAndTheScreen()
         {
-            using (Ui ui = Connected(false, "FREQ:CW 3000MHZ", "*SAVESTATE", "FREQ:CW 4000MHZ"))
+            using (Ui ui = Ui.Connected(false, "FREQ:CW 3000MHZ", "*SAVESTATE", "FREQ:CW 4000MHZ"))
             {
                 ui.Get<ComboBox>("DeviceListmand").Text = "*RST";
                 ui.Answer(DialogResult.OK);
@@ -153,7 +144,7 @@ namespace RFS1000.Tests
         [Fact]
         public void HealthIsReadOnClickAndABadSupplyTurnsRed()
         {
-            using (Ui ui = Connected())
+            using (Ui ui = Ui.Connected())
             {
                 MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
                 ui.Dev.TemperatureC = 51;

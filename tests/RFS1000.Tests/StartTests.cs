@@ -27,7 +27,7 @@ namespace RFS1000.Tests
                 ComboBox list = ui.Get<ComboBox>("DeviceList");
                 Assert.Equal(new[] { ui.SerialPath + "  Model:RFS-1420  SN:10042", "127.0.0.1  Model:RFS-1420  SN:10042" }, list.Items.Cast<string>());
                 ui.Dev.Serial = "20077";
-                ui.Get<Button>("buttonSearch").PerformClick();
+                ui.Press("buttonSearch");
                 Assert.Contains("127.0.0.1  Model:RFS-1420  SN:20077", list.Items.Cast<string>());
             }
         }

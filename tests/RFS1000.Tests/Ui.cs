@@ -52,6 +52,16 @@ namespace RFS1000.Tests
             }
         }
 
+        /// <summary>The program connected over LAN (or serial) to a stand-in given these commands first.</summary>
+        public static Ui Connected(bool serial = false, params string[] setup)
+        {
+            Generator dev = new Generator();
+            foreach (string cmd in setup) dev.Handle(cmd);
+            Ui ui = new Ui(serial: serial, dev: dev);
+            ui.Connect(serial ? ui.SerialPath : "127.0.0.1");
+            return ui;
+        }
+
         public T Get<T>(string name) { return (T)typeof(Form1).GetField(name, Any).GetValue(Form); }
 
         public void Set(string name, object value) { typeof(Form1).GetField(name, Any).SetValue(Form, value); }
@@ -71,7 +81,14 @@ namespace RFS1000.Tests
 
         public void Click(string control) { Raise(control, "OnClick", EventArgs.Empty); }
 
-        public void Press(string button) { Get<Button>(button).PerformClick(); }
+        /// <summary>Clicks a button as a user does: its tab is brought to the front first.</summary>
+        public void Press(string button)
+        {
+            Button b = Get<Button>(button);
+            for (Control c = b; c.Parent != null; c = c.Parent)
+                if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            b.PerformClick();
+        }
 
         public void Key(string control, Keys key, string on = "OnKeyUp") { Raise(control, on, new KeyEventArgs(key)); }
 
@@ -120,9 +137,9 @@ namespace RFS1000.Tests
         public void Settle()
         {
             int seen = -1;
-            for (int i = 0; i < 40 && seen != Mark; i++)
+            for (int i = 0; i < 40 && seen != Heard; i++)
             {
-                seen = Mark;
+                seen = Heard;
                 Thread.Sleep(150);
             }
         }
@@ -141,7 +158,10 @@ namespace RFS1000.Tests
             return Dev[key];
         }
 
-        public int Mark { get { lock (Dev.Gate) return Dev.Received.Count; } }
+        int Heard { get { lock (Dev.Gate) return Dev.Received.Count; } }
+
+        /// <summary>How many commands the stand-in has handled, once it has handled what was sent.</summary>
+        public int Mark { get { Settle(); return Heard; } }
 
         public void Dispose()
         {
