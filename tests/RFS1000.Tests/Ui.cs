@@ -104,14 +104,14 @@ namespace RFS1000.Tests
 
         /// <summary>Closes the next modal dialog (a MessageBox or prompt) with the given result,
         /// from a timer that the dialog's own loop runs.</summary>
-        public System.Windows.Forms.Timer Answer(DialogResult result, Action<Form> fill = null)
+        public System.Windows.Forms.Timer Answer(DialogResult result, Action<Form> fill = null, int times = 1)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.DialogResult == DialogResult.None);
                 if (dialog == null) return;
-                timer.Stop();
+                if (--times == 0) timer.Stop();
                 Said.Add(string.Join("|", dialog.GetType().GetFields(Any).Select(f => f.GetValue(dialog) as string).Where(t => t != null)));
                 if (fill != null) fill(dialog);
                 dialog.DialogResult = result;
