@@ -38,5 +38,16 @@ namespace RFS1000.Tests
             using (Ui ui = new Ui(dev: new Generator { Brand = "Acme Instruments" }))
                 Assert.Equal("No Device Found", ui.Text("DeviceList"));
         }
+
+        [Fact]
+        public void AUnitOfAnUnsupportedRevisionIsNotRead()
+        {
+            using (Ui ui = new Ui(dev: new Generator { Revision = 3 }))
+            {
+                ui.Connect();
+                Assert.Equal("Serial: ", ui.Text("DevSNBox"));
+                Assert.DoesNotContain("*DATE?", ui.Since(0));
+            }
+        }
     }
 }
