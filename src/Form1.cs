@@ -9,7 +9,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
-using RFS1000.Properties;
 
 namespace RFS1000
 {
@@ -673,7 +672,7 @@ namespace RFS1000
             UdpClient zSearch = new UdpClient();
             // The query goes to the DiscoveryAddress setting, by default the broadcast address,
             // so only units on the local subnet can answer.
-            IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Settings.Default.DiscoveryAddress), (Int32)UDP_XPORT_PORT); 
+            IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.DiscoveryAddress), (Int32)UDP_XPORT_PORT); 
             Byte[] xport_search = {0,0,0,0xF6}; //RETURN A "SU" PACKET
             zSearch.Send(xport_search, xport_search.Length, ipEndLocal);
             IPEndPoint ipEnd = new IPEndPoint(IPAddress.Any, 0);
