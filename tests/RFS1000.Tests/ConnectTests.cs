@@ -1,7 +1,5 @@
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-using DeviceStub;
 using Xunit;
 
 namespace RFS1000.Tests
@@ -30,21 +28,14 @@ namespace RFS1000.Tests
             Assert.Equal("Missing REF", ui.Text("lockMssg"));
         }
 
-        static Generator Configured()
-        {
-            Generator dev = new Generator { UnitName = "Bench A" };
-            foreach (string cmd in new[] { "FREQ:CW 2400MHZ", "POWER -3.5", "FREQ:START 1500000000HZ", "FREQ:STOP 1600000000HZ",
-                "SWE:POINTS 21", "SWE:DWELL 50", "INIT:CONT 1", "SYSREF EXT" })
-                dev.Handle(cmd);
-            return dev;
-        }
+        static readonly string[] Setup = { "*UNITNAME Bench A", "FREQ:CW 2400MHZ", "POWER -3.5", "FREQ:START 1500000000HZ",
+            "FREQ:STOP 1600000000HZ", "SWE:POINTS 21", "SWE:DWELL 50", "INIT:CONT 1", "SYSREF EXT" };
 
         [Fact]
         public void ConnectOverLanReadsTheUnitAndDisconnectClearsTheScreen()
         {
-            using (Ui ui = new Ui(dev: Configured()))
+            using (Ui ui = Ui.Connected(false, Setup))
             {
-                ui.Connect();
                 AssertReadFromDevice(ui);
                 ui.Press("buttonConnect");
                 Assert.Equal("Connect", ui.Text("buttonConnect"));
@@ -58,9 +49,8 @@ namespace RFS1000.Tests
         [Fact]
         public void ConnectOverSerialReadsTheUnit()
         {
-            using (Ui ui = new Ui(serial: true, dev: Configured()))
+            using (Ui ui = Ui.Connected(true, Setup))
             {
-                ui.Connect(ui.SerialPath);
                 AssertReadFromDevice(ui);
                 Assert.True(ui.Get<System.IO.Ports.SerialPort>("connectedPort").IsOpen);
             }
