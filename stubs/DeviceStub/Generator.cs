@@ -79,7 +79,7 @@ namespace DeviceStub
                 Log.WriteLine(line);
                 if (line.EndsWith("?"))
                 {
-                    string reply = Query(line.Substring(0, line.Length - 1).Trim());
+                    string reply = Query(line.Substring(0, line.Length - 1).Trim().ToUpperInvariant());
                     if (reply == null)
                     {
                         errors.Enqueue("-113,Undefined header");
@@ -98,7 +98,7 @@ namespace DeviceStub
 
         string Query(string header)
         {
-            switch (header.ToUpperInvariant())
+            switch (header)
             {
                 case "*IDN": return Brand + "," + Model + "," + Serial + "," + Firmware;
                 case "*REV": return "Rev " + Revision;
@@ -112,7 +112,7 @@ namespace DeviceStub
                 case "SYST:DBG": return string.Join(";", settings.Select(s => s.Key + "=" + s.Value));
                 case "FREQ:CW":
                 case "FREQ:START":
-                case "FREQ:STOP": return settings[header.ToUpperInvariant()] + "HZ";
+                case "FREQ:STOP": return settings[header] + "HZ";
                 case "FREQ:MIN": return minHz + "HZ";
                 case "FREQ:MAX": return maxHz + "HZ";
                 case "POWER:MIN": return powerMin.ToString();
@@ -124,7 +124,7 @@ namespace DeviceStub
                 case "LIST": return string.Join(",", list.Select(hz => hz + "HZ"));
             }
             string value;
-            return settings.TryGetValue(header.ToUpperInvariant(), out value) ? value : null;
+            return settings.TryGetValue(header, out value) ? value : null;
         }
 
         /// <summary>Carries out a command; returns the error it queues, or null.</summary>

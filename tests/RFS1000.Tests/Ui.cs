@@ -99,7 +99,7 @@ namespace RFS1000.Tests
         {
             ComboBox list = Get<ComboBox>("DeviceList");
             list.SelectedItem = list.Items.Cast<string>().First(i => i.StartsWith(entry));
-            Get<Button>("buttonConnect").PerformClick();
+            Press("buttonConnect");
         }
 
         /// <summary>Closes the next modal dialog (a MessageBox or prompt) with the given result,
