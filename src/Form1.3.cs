@@ -66,7 +66,7 @@ namespace RFS1000
         }
 
         /// <summary>
-        /// Only list mode (1) is checked. There the list text must parse as a whole number above 1,
+        /// Only list mode (1) is checked. There the unit's point count in listCountBox must be above 1,
         /// and text that does not parse counts as 0 and fails. Every other mode passes.
         /// </summary>
         private Boolean listModeIsReady()
@@ -74,7 +74,7 @@ namespace RFS1000
             if (globalSystemMode == 1)
             {
                 int i = 0;
-                int.TryParse(sweepFreqList.Text, out i);
+                int.TryParse(listCountBox.Text, out i);
                 if (i <= 1)
                     return false;
             }
@@ -667,9 +667,6 @@ namespace RFS1000
 
         private void CWPowLvlBox_KeyDown(object sender, KeyEventArgs e)
         {
-            e.SuppressKeyPress = true;
-            e.Handled = true;
-
             // Return parses, sends and displays the power level, then moves focus to the parent.
             // Up and Down step the level.
             if (e.KeyCode == Keys.Return)

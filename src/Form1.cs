@@ -724,6 +724,9 @@ namespace RFS1000
 
         private void getCOMPorts()
         {
+            // Serial probes go over the serial link, whatever link was used last.
+            globalIsTCPlink = false;
+
             string[] AvailablePorts = System.IO.Ports.SerialPort.GetPortNames();
 
             //LOOP THROUGH AVAILABLE PORTS AND FIND ONE THAT IS CONNECTED TO

@@ -94,6 +94,9 @@ namespace RFS1000.Tests
         {
             using (Ui ui = Ui.Connected())
             {
+                KeyEventArgs digit = new KeyEventArgs(Keys.D5);
+                ui.Raise("CWPowLvlBox", "OnKeyDown", digit);
+                Assert.False(digit.SuppressKeyPress);
                 int mark = ui.Mark;
                 Enter(ui, "CWPowLvlBox", "-7.3", "OnKeyDown");
                 Assert.Equal("-7.00", ui.Text("CWPowLvlBox"));

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -57,15 +58,18 @@ namespace RFS1000.Tests
         }
 
         [Fact]
-        public void ATypedAddressWhereNothingListensReadsNothing()
+        public void ATypedAddressWhereNothingListensReadsNothingAndTheNextSearchStillFindsTheSerialUnit()
         {
-            using (Ui ui = new Ui())
+            using (Ui ui = new Ui(serial: true))
             {
                 int mark = ui.Mark;
                 ui.Get<ComboBox>("DeviceList").Text = "127.0.0.2";
                 ui.Press("buttonConnect");
                 Assert.Equal("Serial: ", ui.Text("DevSNBox"));
                 Assert.Empty(ui.Since(mark));
+                ui.Press("buttonConnect");
+                ui.Press("buttonSearch");
+                Assert.Contains(ui.Get<ComboBox>("DeviceList").Items.Cast<string>(), i => i.StartsWith(ui.SerialPath));
             }
         }
 

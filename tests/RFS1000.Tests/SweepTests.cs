@@ -159,7 +159,7 @@ namespace RFS1000.Tests
         [Fact]
         public void AListSweepStartsWithTheUnitsListAndNotWithAnEmptyOne()
         {
-            using (Ui ui = Ui.Connected(false, "LIST:ADD 1500000000HZ", "LIST:ADD 1600000000HZ"))
+            using (Ui ui = Ui.Connected(false, "LIST:ADD 1500000000HZ", "LIST:ADD 1600000000HZ", "LIST:ADD 1700000000HZ"))
             {
                 ui.Get<TabControl>("sweepTypeTab").SelectedIndex = 1;
                 int mark = ui.Mark;
@@ -167,10 +167,14 @@ namespace RFS1000.Tests
                 Assert.Equal(new[] { "SWE:MODE LIST", "LIST?", "LIST:SIZE?" }, ui.Since(mark).Take(3));
                 Assert.Equal("INIT:IMM", ui.Since(mark).Last(c => !c.EndsWith("?")));
                 Assert.Equal("LIST", ui.Dev["SWE:MODE"]);
-                Assert.Equal("2", ui.Text("listCountBox"));
+                Assert.Equal("3", ui.Text("listCountBox"));
                 Assert.True(ui.Get<Button>("sweepToggleBttn").Enabled);
 
                 ui.Press("sweepToggleBttn");
+                mark = ui.Mark;
+                ui.Answer(DialogResult.Yes);
+                ui.Press("saveRAMBttn");
+                Assert.Equal(new[] { "SWE:ENDRFO ON", "SWE:DWELL 100", "LIST:DIR UP", "INIT:CONT 0", "*SAVESTATE" }, ui.Since(mark));
                 ui.Dev.Handle("LIST:CLEAR");
                 ui.Press("sweepToggleBttn");
                 Assert.Equal("0", ui.Text("listCountBox"));
