@@ -898,6 +898,7 @@ namespace RFS1000
                     if (myRevDetected >= allDevices[i].revSupportMin && myRevDetected <= allDevices[i].revSupportMax)
                     {
                         myDevice = allDevices[i];
+                        globalDeviceIndex = Array.IndexOf(deviceSupportList, myName);
                         myDevice.revDetected = myRevDetected;
                         return true;
                     }

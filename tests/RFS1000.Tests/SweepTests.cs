@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DeviceStub;
 using Xunit;
 
 namespace RFS1000.Tests
@@ -205,6 +206,13 @@ namespace RFS1000.Tests
                     dwell.Text = pair.Item1;
                     Assert.Equal(pair.Item2, ui.Call("verifySweepDwell"));
                 }
+            }
+            // The connected model's own range applies: an RFS-1220 takes 20 to 22000 MHz.
+            using (Ui ui = new Ui(dev: new Generator("RFS-1220")))
+            {
+                ui.Connect("127.0.0.1");
+                Assert.Equal(50000000L, ui.Call("parseFreq", "50M"));
+                Assert.Equal(-1L, ui.Call("parseFreq", "23G"));
             }
         }
     }
