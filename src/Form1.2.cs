@@ -82,13 +82,12 @@ namespace RFS1000
             //update step size, and modulo step size allowable.
             if (powerLevel_getStep() > CWPowLvlStepBox.Increment)
             {
-                // A step that is not a multiple of the new increment is lowered by 0.25, and
-                // powerLevel_setStep raises it back to the minimum if it falls below. For example,
-                // a limit of 0.5 and a step of 1.25 give 1.25 % 0.5 = 0.25, so the step becomes
-                // 1.00.
+                // A step that is not a multiple of the new increment is lowered to the multiple
+                // below it. For example, a limit of 0.5 and a step of 1.25 give 1.25 % 0.5 = 0.25,
+                // so the step becomes 1.00.
                 if ((powerLevel_getStep() % CWPowLvlStepBox.Increment) != 0)
                 {
-                    powerLevel_setStep(powerLevel_getStep() - 0.25m);
+                    powerLevel_setStep(powerLevel_getStep() - (powerLevel_getStep() % CWPowLvlStepBox.Increment));
                 }
             }
         }

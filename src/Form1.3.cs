@@ -156,36 +156,45 @@ namespace RFS1000
                 return false;
             }
         }
-        private void updateRAM()
+        private Boolean updateRAM()
         {
-            sweepStartHz = (long)System.Convert.ToDouble(SweepStartFreqBox.Text) * 1000000;
-            sweepStopHz = (long)System.Convert.ToDouble(SweepStopFreqBox.Text) * 1000000;
-            // Start and stop always reach the device in ascending order. The entered order
-            // survives only in sweepDirection, which is sent as LIST:DIR.
-            if (sweepStartHz > sweepStopHz)
+            try
             {
-                sweepDirection = "DOWN";
+                sweepStartHz = (long)(System.Convert.ToDouble(SweepStartFreqBox.Text) * 1000000);
+                sweepStopHz = (long)(System.Convert.ToDouble(SweepStopFreqBox.Text) * 1000000);
+                // Start and stop always reach the device in ascending order. The entered order
+                // survives only in sweepDirection, which is sent as LIST:DIR.
+                if (sweepStartHz > sweepStopHz)
+                {
+                    sweepDirection = "DOWN";
 
-                //Swap
-                long temp = sweepStartHz;
-                sweepStartHz = sweepStopHz;
-                sweepStopHz = temp;
+                    //Swap
+                    long temp = sweepStartHz;
+                    sweepStartHz = sweepStopHz;
+                    sweepStopHz = temp;
+                }
+                else
+                {
+                    sweepDirection = "UP";
+                }
+
+                // Convert.ToInt16 throws on non-numeric text or values outside the Int16 range,
+                // and Convert.ToDouble above on non-numeric text: nothing is sent and the user is
+                // told. Counts below 1 are forced to 2.
+                sweepPoints = System.Convert.ToInt16(SweepPointsBox.Text);
+                if (sweepPoints < 1)
+                    sweepPoints = 2;
+
+
+                sweepDwell = System.Convert.ToInt16(SweepDwellBox.Text);
             }
-            else
+            catch (Exception e)
             {
-                sweepDirection = "UP";
+                MessageBox.Show("Config Errors! Please Try Again");
+                return false;
             }
 
-            // Convert.ToInt16 throws on non-numeric text or values outside the Int16 range. Counts
-            // below 1 are forced to 2.
-            sweepPoints = System.Convert.ToInt16(SweepPointsBox.Text);
-            if (sweepPoints < 1)
-                sweepPoints = 2;
-
-
-            sweepDwell = System.Convert.ToInt16(SweepDwellBox.Text);
-
-            sweepSetSave();
+            return sweepSetSave();
         }
         /// <summary>
         /// Mode 2 needs only valid scan values. Any other mode needs no sweep running and a ready
@@ -341,7 +350,7 @@ namespace RFS1000
         {
             long returnVal = -1, staticFreq = 1;
             double dLongFreq;
-            if (myFreq.EndsWith("KHZ") || myFreq.EndsWith("K") || myFreq.EndsWith("KHz") || myFreq.EndsWith("khz") || myFreq.EndsWith("k")|| myFreq.EndsWith("e3"))
+            if (myFreq.EndsWith("KHZ") || myFreq.EndsWith("K") || myFreq.EndsWith("KHz") || myFreq.EndsWith("kHz") || myFreq.EndsWith("khz") || myFreq.EndsWith("k")|| myFreq.EndsWith("e3"))
             {
                 // Replace strips every occurrence in the text, not only the trailing suffix.
                 myFreq = myFreq.Replace("KHZ", "").Replace("K", "").Replace("KHz", "").Replace("khz", "").Replace("k", "").Replace("e3", "");
@@ -565,13 +574,16 @@ namespace RFS1000
                     globalSweepIndex = 0;
 
                 // The order is: values recalculated, then updateRAM parses the boxes and sends the
-                // sweep settings, and only then is the sweep started.
+                // sweep settings, and only then is the sweep started, when those were accepted and
+                // a list sweep has a list. Otherwise it stays off.
                 sweepCalculate();
 
-                updateRAM();
+                Boolean accepted = updateRAM();
                 getSweepingIsActive();
-                listModeIsReady();
-                sweepStart();
+                if (accepted && listModeIsReady())
+                    sweepStart();
+                else
+                    SweepisON = false;
             }
             toggleSweepBttnColors(SweepisON);
             toggleRFBttnColors(RFStatus());
@@ -1004,6 +1016,8 @@ namespace RFS1000
                 CWTab.Enabled = true;
                 online = true;
 
+                // Set only once the unit's settings have been read over a working link.
+                Boolean linked = false;
                 char[] delimiter = { ' ' };
                 // Only the first space-separated token is used, as the IP address or port name.
                 String[] connPram = DeviceList.Text.Split(delimiter);
@@ -1032,6 +1046,7 @@ namespace RFS1000
                             if (getDeviceInfo())
                             {
                                 readDeviceSettings();
+                                linked = true;
                             }
                         }
                     }
@@ -1047,6 +1062,7 @@ namespace RFS1000
                     if (getDeviceInfo())
                     {
                         readDeviceSettings();
+                        linked = true;
                     }
                     else
                     {
@@ -1056,9 +1072,20 @@ namespace RFS1000
                 }
 
                 Cursor.Current = Cursors.Arrow;
-                buttonConnect.Text = "Disconnect";
-                toggleBttns(true);
-                timerMonitor.Enabled = true;
+                if (linked)
+                {
+                    buttonConnect.Text = "Disconnect";
+                    toggleBttns(true);
+                    timerMonitor.Enabled = true;
+                }
+                else
+                {
+                    // No working link: it is closed again and the screen stays disconnected.
+                    online = false;
+                    killPort();
+                    killTcpConnection();
+                    initializeScreen();
+                }
 
             }
             else

@@ -456,10 +456,14 @@ namespace RFS1000
         {
             if (myGlobalTCPclient != null)
             {
-                // The stream is closed before the client. The field is nulled so isConnected
-                // reports false for a LAN link.
-                NetworkStream myStream = myGlobalTCPclient.GetStream();
-                myStream.Close();
+                // The stream is closed before the client, while the socket is still connected:
+                // GetStream throws on a dropped link. The field is nulled so isConnected reports
+                // false for a LAN link.
+                if (myGlobalTCPclient.Connected)
+                {
+                    NetworkStream myStream = myGlobalTCPclient.GetStream();
+                    myStream.Close();
+                }
                 myGlobalTCPclient.Close();
                 myGlobalTCPclient = null;
             }
@@ -498,13 +502,16 @@ namespace RFS1000
                 // stream.
                 if (IsConnectionSuccessful) { TCP_Socket.SendTimeout = 5; TCP_Socket.ReceiveTimeout = 5;  return TCP_Socket; }//RETURN A LIVE CONNECTION
                 else
+                {
                     // Connection Failed, Throw Exception for Parent Thread
+                    TCP_Socket.Close();
                     throw socketexception;
+                }
             }
             else
             {
-                // The socket is closed before throwing. The callback can still run later and set
-                // the wait object.
+                // The socket is closed before throwing. A callback that still runs later finds it
+                // closed and leaves the wait object alone.
                 TCP_Socket.Close();
                 throw new TimeoutException("TimeOut Exception");
             }
@@ -512,13 +519,16 @@ namespace RFS1000
 
 
         /// <summary>
-        /// Runs on a thread-pool thread. It must always release the waiting caller, so Set is done
+        /// Runs on a thread-pool thread. It must always release a waiting caller, so Set is done
         /// in finally.
         /// </summary>
         private static void TCP_myCallBack(IAsyncResult asyncresult)
         {
             // Create an Instance of TcpClient from AsyncState Property
             TcpClient TCP_Socket = asyncresult.AsyncState as TcpClient;
+            // A socket already closed by the timeout path has no Client. Nobody waits for it any
+            // more, so the shared flag and wait object are left to the next attempt.
+            if (TCP_Socket.Client == null) return;
             try
             {
                 // Reset Connection State to False
@@ -670,37 +680,43 @@ namespace RFS1000
             
             //USE THE XPORT PROPRIETARY PROTOCOL
             UdpClient zSearch = new UdpClient();
-            // The query goes to the DiscoveryAddress setting, by default the broadcast address,
-            // so only units on the local subnet can answer.
-            IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.DiscoveryAddress), (Int32)UDP_XPORT_PORT); 
-            Byte[] xport_search = {0,0,0,0xF6}; //RETURN A "SU" PACKET
-            zSearch.Send(xport_search, xport_search.Length, ipEndLocal);
-            IPEndPoint ipEnd = new IPEndPoint(IPAddress.Any, 0);
-            
-            //BASIC TIMEOUT FUNCTION
-            int localCounter = 0;
-            // Waits up to 20 × 100 ms = 2 s for the first reply to the broadcast. The drain loop
-            // below reads only replies already queued, so a unit that answers after that is not
-            // listed.
-            while (zSearch.Available == 0 && localCounter++ < 20)
-            { System.Threading.Thread.Sleep(COMMAND_DELAY_TIME_LAN); }
-
-            while (zSearch.Available > 0)
+            // A failed send, receive or probe, such as with no network, ends the search with
+            // what was found so far.
+            try
             {
-                Byte[] returned_bytes = zSearch.Receive(ref ipEnd);
-                returned_data = BitConverter.ToString(returned_bytes);
-                myIPAddress = ipEnd.Address.ToString();
-                // Each responder gets its own connection. The previous one is closed first, so at
-                // most one TCP client is held.
-                killTcpConnection(); //CLOSE IT IF IT EXISTS...
-                openTcpConnection(myIPAddress);
-                // getinfoOnly limits the probe to *IDN? and must be cleared again before the next
-                // device.
-                getinfoOnly = true;
-                getDeviceInfo();
-                getinfoOnly = false;
-                addDevices(myIPAddress.ToString());
+                // The query goes to the DiscoveryAddress setting, by default the broadcast address,
+                // so only units on the local subnet can answer.
+                IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.DiscoveryAddress), (Int32)UDP_XPORT_PORT); 
+                Byte[] xport_search = {0,0,0,0xF6}; //RETURN A "SU" PACKET
+                zSearch.Send(xport_search, xport_search.Length, ipEndLocal);
+                IPEndPoint ipEnd = new IPEndPoint(IPAddress.Any, 0);
+            
+                //BASIC TIMEOUT FUNCTION
+                int localCounter = 0;
+                // Waits up to 20 × 100 ms = 2 s for the first reply to the broadcast. The drain loop
+                // below reads only replies already queued, so a unit that answers after that is not
+                // listed.
+                while (zSearch.Available == 0 && localCounter++ < 20)
+                { System.Threading.Thread.Sleep(COMMAND_DELAY_TIME_LAN); }
+
+                while (zSearch.Available > 0)
+                {
+                    Byte[] returned_bytes = zSearch.Receive(ref ipEnd);
+                    returned_data = BitConverter.ToString(returned_bytes);
+                    myIPAddress = ipEnd.Address.ToString();
+                    // Each responder gets its own connection. The previous one is closed first, so at
+                    // most one TCP client is held.
+                    killTcpConnection(); //CLOSE IT IF IT EXISTS...
+                    openTcpConnection(myIPAddress);
+                    // getinfoOnly limits the probe to *IDN? and must be cleared again before the next
+                    // device.
+                    getinfoOnly = true;
+                    getDeviceInfo();
+                    getinfoOnly = false;
+                    addDevices(myIPAddress.ToString());
+                }
             }
+            catch (Exception e) { }
             
             //RESET THE TCP_IP LINK TO "FALSE"
             globalIsTCPlink = false;

@@ -67,20 +67,25 @@ namespace RFS1000.Tests
                 ui.Press("buttonConnect");
                 Assert.Equal("Serial: ", ui.Text("DevSNBox"));
                 Assert.Empty(ui.Since(mark));
-                ui.Press("buttonConnect");
+                Assert.Equal("Connect", ui.Text("buttonConnect"));
+                Assert.False(ui.Get<Timer>("timerMonitor").Enabled);
                 ui.Press("buttonSearch");
                 Assert.Contains(ui.Get<ComboBox>("DeviceList").Items.Cast<string>(), i => i.StartsWith(ui.SerialPath));
             }
         }
 
-        [Fact]
-        public void LosingTheSerialUnitSaysSoAndSearchesAgain()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void LosingTheUnitSaysSoAndSearchesAgain(bool serial)
         {
-            using (Ui ui = new Ui(serial: true))
+            using (Ui ui = new Ui(serial: serial))
             {
-                ui.Connect(ui.SerialPath);
+                ui.Connect(serial ? ui.SerialPath : "127.0.0.1");
                 ui.Server.Stop();
                 ui.Answer(DialogResult.OK);
+                // Over LAN the loss shows at the next command, here switching RF on.
+                if (!serial) ui.Press("rfONOFF");
                 Assert.True(ui.Pump(() => ui.Said.Count > 0, 15000));
                 Assert.Contains("Lost Connection to RFS-1420 SN: 10042", ui.Said[0]);
                 Assert.True(ui.Pump(() => ui.Text("DeviceList") == "No Device Found", 15000));

@@ -46,6 +46,7 @@ namespace RFS1000.Tests
             {
                 ui.Connect();
                 Assert.Equal("Serial: ", ui.Text("DevSNBox"));
+                Assert.Equal("Connect", ui.Text("buttonConnect"));
                 Assert.DoesNotContain("*DATE?", ui.Since(0));
             }
         }

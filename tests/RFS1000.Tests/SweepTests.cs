@@ -23,11 +23,11 @@ namespace RFS1000.Tests
         {
             using (Ui ui = Ui.Connected())
             {
-                Fill(ui, "2000", "1000", "5", "20");
+                Fill(ui, "2000.5", "1000", "5", "20");
                 ui.Get<CheckBox>("statusRFOCB").Checked = true;
                 int mark = ui.Mark;
                 ui.Press("saveScanBttn");
-                Assert.Equal(new[] { "FREQ:START 1000000000HZ", "FREQ:STOP 2000000000HZ", "SWE:POINTS 5", "SWE:ENDRFO OFF",
+                Assert.Equal(new[] { "FREQ:START 1000000000HZ", "FREQ:STOP 2000500000HZ", "SWE:POINTS 5", "SWE:ENDRFO OFF",
                     "SWE:DWELL 20", "LIST:DIR DOWN", "INIT:CONT 0" }, ui.Since(mark));
 
                 foreach (string[] bad in new[] { new[] { "1", "20" }, new[] { "5", "4" } })
@@ -39,6 +39,17 @@ namespace RFS1000.Tests
                     Assert.Equal("Config Errors! Please Try Again", ui.Said.Last().Split('|')[0]);
                     Assert.DoesNotContain(ui.Since(mark), c => c.StartsWith("FREQ:") || c.StartsWith("SWE:POINTS"));
                 }
+
+                // A sweep with a refused field is not started, and an empty field is refused too.
+                ui.Answer(DialogResult.OK);
+                ui.Press("sweepToggleBttn");
+                Assert.Equal("SWEEP OFF", ui.Text("sweepToggleBttn"));
+                Assert.DoesNotContain("INIT:IMM", ui.Since(mark));
+                Fill(ui, "", "2000", "5", "20");
+                ui.Answer(DialogResult.OK);
+                ui.Press("saveScanBttn");
+                Assert.Equal(4, ui.Said.Count);
+                Assert.DoesNotContain(ui.Since(mark), c => c.StartsWith("FREQ:"));
             }
         }
 
@@ -178,6 +189,7 @@ namespace RFS1000.Tests
                 Assert.Equal(new[] { "SWE:ENDRFO ON", "SWE:DWELL 100", "LIST:DIR UP", "INIT:CONT 0", "*SAVESTATE" }, ui.Since(mark));
                 ui.Dev.Handle("LIST:CLEAR");
                 ui.Press("sweepToggleBttn");
+                Assert.Equal("SWEEP OFF", ui.Text("sweepToggleBttn"));
                 Assert.Equal("0", ui.Text("listCountBox"));
                 Assert.False(ui.Get<Button>("sweepToggleBttn").Enabled);
             }
