@@ -46,7 +46,7 @@ namespace RFS1000
             this.saveDefaultBttn = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label8 = new System.Windows.Forms.Label();
-            this.DeviceListmand = new System.Windows.Forms.ComboBox();
+            this.DeviceCommand = new System.Windows.Forms.ComboBox();
             this.buttonSendCom = new System.Windows.Forms.Button();
             this.buttonErrors = new System.Windows.Forms.Button();
             this.CWTab = new System.Windows.Forms.TabPage();
@@ -292,7 +292,7 @@ namespace RFS1000
             this.buttonSearch.TabIndex = 3;
             this.buttonSearch.Text = "Search";
             this.buttonSearch.UseVisualStyleBackColor = true;
-            this.buttonSearch.Click += new System.EventHandler(this.buttonReload_Click);
+            this.buttonSearch.Click += new System.EventHandler(this.buttonSearch_Click);
             // 
             // tabControl
             // 
@@ -520,7 +520,7 @@ namespace RFS1000
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.label8);
-            this.groupBox1.Controls.Add(this.DeviceListmand);
+            this.groupBox1.Controls.Add(this.DeviceCommand);
             this.groupBox1.Controls.Add(this.buttonSendCom);
             this.groupBox1.Controls.Add(this.buttonErrors);
             this.groupBox1.Location = new System.Drawing.Point(8, 242);
@@ -538,14 +538,14 @@ namespace RFS1000
             this.label8.TabIndex = 0;
             this.label8.Text = "Command:";
             // 
-            // DeviceListmand
+            // DeviceCommand
             // 
-            this.DeviceListmand.Location = new System.Drawing.Point(76, 25);
-            this.DeviceListmand.Name = "DeviceListmand";
-            this.DeviceListmand.FormattingEnabled = true;
-            this.DeviceListmand.Size = new System.Drawing.Size(420, 21);
-            this.DeviceListmand.TabIndex = 1;
-            this.DeviceListmand.KeyUp += new System.Windows.Forms.KeyEventHandler(this.DeviceListmand_KeyUp);
+            this.DeviceCommand.Location = new System.Drawing.Point(76, 25);
+            this.DeviceCommand.Name = "DeviceCommand";
+            this.DeviceCommand.FormattingEnabled = true;
+            this.DeviceCommand.Size = new System.Drawing.Size(420, 21);
+            this.DeviceCommand.TabIndex = 1;
+            this.DeviceCommand.KeyUp += new System.Windows.Forms.KeyEventHandler(this.DeviceCommand_KeyUp);
             // 
             // buttonSendCom
             // 
@@ -1778,7 +1778,7 @@ namespace RFS1000
             // timerMonitor
             // 
             this.timerMonitor.Interval = 1000;
-            this.timerMonitor.Tick += new System.EventHandler(this.timerConnection_Tick);
+            this.timerMonitor.Tick += new System.EventHandler(this.timerMonitor_Tick);
             // 
             // timerSweepReset
             // 

@@ -829,7 +829,7 @@ namespace RFS1000
 
         private void sendCustomCommand()
         {
-            string myCommand = this.DeviceListmand.Text;
+            string myCommand = this.DeviceCommand.Text;
             string serResponse = "";
             if (isConnected())
             {
@@ -843,7 +843,7 @@ namespace RFS1000
                     else if (myCommand.Equals("*RST"))
                     {
                         sendCmd(myCommand);
-                        this.DeviceListmand.Text = "";
+                        this.DeviceCommand.Text = "";
                         // After *RST the connection is torn down and the screen re-initialized.
                         this.lostDeviceResetApp();
                     }
@@ -853,7 +853,7 @@ namespace RFS1000
                         // commands, and SERIAL_TIMEOUT is restored afterwards.
                         if (!globalIsTCPlink) connectedPort.ReadTimeout = 250;
                         serResponse = sendCmd(myCommand);
-                        this.DeviceListmand.Text = "";
+                        this.DeviceCommand.Text = "";
                         if (!globalIsTCPlink) connectedPort.ReadTimeout = (int)SERIAL_TIMEOUT;
                     }
                 }
@@ -1217,7 +1217,7 @@ namespace RFS1000
                 initializeScreen();
                 this.searchAndLoad();
             }
-            this.DeviceListmand.Enabled = false; //disable this every time we go into init(), because it relies on if(isConnected()) to enable it OK.
+            this.DeviceCommand.Enabled = false; //disable this every time we go into init(), because it relies on if(isConnected()) to enable it OK.
             RefLockStatusBox.Text = "";
         }
         private void dumbDelay() //appends a clear function call to clear the textboxes after delay is up, dummy function call from Async Task

@@ -621,7 +621,7 @@ namespace RFS1000
             }
         }
 
-        private void timerConnection_Tick(object sender, EventArgs e)
+        private void timerMonitor_Tick(object sender, EventArgs e)
         {
 
             // Health polling runs only over serial, and a closed port resets the app. Oven status
@@ -671,7 +671,7 @@ namespace RFS1000
         #region OnReturn/EnterKey
 
 
-        private void DeviceListmand_KeyUp(object sender, KeyEventArgs e)
+        private void DeviceCommand_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
                 sendCustomCommand();
@@ -1020,28 +1020,28 @@ namespace RFS1000
                 Boolean linked = false;
                 char[] delimiter = { ' ' };
                 // Only the first space-separated token is used, as the IP address or port name.
-                String[] connPram = DeviceList.Text.Split(delimiter);
+                String[] connParam = DeviceList.Text.Split(delimiter);
 
 
-                if (isIPaddress(connPram[0]))
+                if (isIPaddress(connParam[0]))
                 {
 
                     globalIsTCPlink = true;
                     killTcpConnection();
-                    if (openTcpConnection(connPram[0]))
+                    if (openTcpConnection(connParam[0]))
                     {
 
-                        String pingresponce = sendCmd("*PING?");
+                        String pingResponse = sendCmd("*PING?");
 
                         // The ping is retried once after pause(1) if the first reply is not the
                         // expected one.
-                        if (!(pingresponce.Equals("PONG!")))
+                        if (!(pingResponse.Equals("PONG!")))
                         {
                             pause(1);
-                            pingresponce = sendCmd("*PING?");
+                            pingResponse = sendCmd("*PING?");
                         }
 
-                        if (pingresponce.Equals("PONG!"))
+                        if (pingResponse.Equals("PONG!"))
                         {
                             if (getDeviceInfo())
                             {
@@ -1058,7 +1058,7 @@ namespace RFS1000
                     globalIsTCPlink = false;
                     killPort();
                     
-                    connectedPort = testPort(connPram[0]);
+                    connectedPort = testPort(connParam[0]);
                     if (getDeviceInfo())
                     {
                         readDeviceSettings();
@@ -1097,7 +1097,7 @@ namespace RFS1000
             initializing = false;
         }
 
-        private void buttonReload_Click(object sender, EventArgs e)
+        private void buttonSearch_Click(object sender, EventArgs e)
         {
             searchAndLoad();
         }
@@ -1226,9 +1226,9 @@ namespace RFS1000
             // sent as two-digit year, month and day.
             DateTime myTime = DateTime.ParseExact(dateTimePicker.Text, "yyyy MMMM d", null);
 
-            String timesting = myTime.ToString("yyMMdd");
+            String timeString = myTime.ToString("yyMMdd");
 
-            sendCmd("DSI-BURNDATE " + timesting);
+            sendCmd("DSI-BURNDATE " + timeString);
             dumbDelay();
 
              // The serial is written only when editing was enabled; the delay after it runs either

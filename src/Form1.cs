@@ -242,7 +242,7 @@ namespace RFS1000
         private ComboBox DeviceList;
         private TextBox RefLockStatusBox;
         private ToolTip toolTip1;
-        private ComboBox DeviceListmand;
+        private ComboBox DeviceCommand;
         private Button buttonSendCom;
         private Label label15;
         private Button buttonSearch;
@@ -472,8 +472,8 @@ namespace RFS1000
 
         private bool isIPaddress(string userText)
         {
-            IPAddress ipAdress = null;
-            if (IPAddress.TryParse(userText, out ipAdress)) return true;
+            IPAddress ipAddress = null;
+            if (IPAddress.TryParse(userText, out ipAddress)) return true;
             else return false;
         }
 
@@ -679,7 +679,7 @@ namespace RFS1000
             System.String myIPAddress = "";
             
             //USE THE XPORT PROPRIETARY PROTOCOL
-            UdpClient zSearch = new UdpClient();
+            UdpClient udpSearch = new UdpClient();
             // A failed send, receive or probe, such as with no network, ends the search with
             // what was found so far.
             try
@@ -688,7 +688,7 @@ namespace RFS1000
                 // so only units on the local subnet can answer.
                 IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.DiscoveryAddress), (Int32)UDP_XPORT_PORT); 
                 Byte[] xport_search = {0,0,0,0xF6}; //RETURN A "SU" PACKET
-                zSearch.Send(xport_search, xport_search.Length, ipEndLocal);
+                udpSearch.Send(xport_search, xport_search.Length, ipEndLocal);
                 IPEndPoint ipEnd = new IPEndPoint(IPAddress.Any, 0);
             
                 //BASIC TIMEOUT FUNCTION
@@ -696,12 +696,12 @@ namespace RFS1000
                 // Waits up to 20 × 100 ms = 2 s for the first reply to the broadcast. The drain loop
                 // below reads only replies already queued, so a unit that answers after that is not
                 // listed.
-                while (zSearch.Available == 0 && localCounter++ < 20)
+                while (udpSearch.Available == 0 && localCounter++ < 20)
                 { System.Threading.Thread.Sleep(COMMAND_DELAY_TIME_LAN); }
 
-                while (zSearch.Available > 0)
+                while (udpSearch.Available > 0)
                 {
-                    Byte[] returned_bytes = zSearch.Receive(ref ipEnd);
+                    Byte[] returned_bytes = udpSearch.Receive(ref ipEnd);
                     returned_data = BitConverter.ToString(returned_bytes);
                     myIPAddress = ipEnd.Address.ToString();
                     // Each responder gets its own connection. The previous one is closed first, so at
@@ -720,7 +720,7 @@ namespace RFS1000
             
             //RESET THE TCP_IP LINK TO "FALSE"
             globalIsTCPlink = false;
-            zSearch.Close();
+            udpSearch.Close();
         }
 
         private void addDevices(string port)
@@ -1051,7 +1051,7 @@ namespace RFS1000
         {
             // Stays true while the settings are read and is cleared only at the very end.
             initializing = true;
-            DeviceListmand.Enabled = true;
+            DeviceCommand.Enabled = true;
             buttonSendCom.Enabled = true;
             trackBarVernier.Enabled = true;
             deviceNameSaveBttn.Enabled = true;

@@ -106,9 +106,9 @@ namespace RFS1000.Tests
         {
             using (Ui ui = Ui.Connected())
             {
-                ComboBox box = ui.Get<ComboBox>("DeviceListmand");
+                ComboBox box = ui.Get<ComboBox>("DeviceCommand");
                 box.Text = "OUTP:STAT ON";
-                ui.Key("DeviceListmand", Keys.Return);
+                ui.Key("DeviceCommand", Keys.Return);
                 Assert.Equal("ON", ui.Holds("OUTP:STAT"));
                 Assert.Equal("", box.Text);
                 box.Text = "VERNIER 2";
@@ -130,7 +130,7 @@ namespace RFS1000.Tests
         {
             using (Ui ui = Ui.Connected(false, "FREQ:CW 3000MHZ", "*SAVESTATE", "FREQ:CW 4000MHZ"))
             {
-                ui.Get<ComboBox>("DeviceListmand").Text = "*RST";
+                ui.Get<ComboBox>("DeviceCommand").Text = "*RST";
                 ui.Answer(DialogResult.OK);
                 ui.Press("buttonSendCom");
                 Assert.Equal("3000000000", ui.Holds("FREQ:CW"));
