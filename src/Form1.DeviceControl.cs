@@ -516,38 +516,38 @@ namespace RFS1000
         private void powerRangeAdjuster(double myNewFreq)
         {
             // The thresholds are in MHz. Every branch does the same re-query, so the else-if chain
-            // only makes sure the range is read once when any 20000, 37000, 38000 or 39000
-            // boundary is crossed. It compares against globalLastFrequency, so it must run before
-            // that field is updated to the new frequency.
-            if (globalLastFrequency <= 20000 && myNewFreq > 20000) //case where we are LO to HI
+            // only makes sure the range is read once when any of the four POWER_DERATE_LIMIT_FREQ
+            // boundaries is crossed. It compares against globalLastFrequency, so it must run
+            // before that field is updated to the new frequency.
+            if (globalLastFrequency <= POWER_DERATE_LIMIT_FREQ1 && myNewFreq > POWER_DERATE_LIMIT_FREQ1) //case where we are LO to HI
             {
                 requestUnitPowerRange();
             }
-            else if (globalLastFrequency > 20000 && myNewFreq <= 20000) //HI to LOW
+            else if (globalLastFrequency > POWER_DERATE_LIMIT_FREQ1 && myNewFreq <= POWER_DERATE_LIMIT_FREQ1) //HI to LOW
             {
                 requestUnitPowerRange();
             }
-            else if (globalLastFrequency <= 37000 && myNewFreq > 37000) //case where we are hitting the lower bounrdy of vernier V0.
+            else if (globalLastFrequency <= POWER_DERATE_LIMIT_FREQ2 && myNewFreq > POWER_DERATE_LIMIT_FREQ2) //case where we are hitting the lower bounrdy of vernier V0.
             {
                 requestUnitPowerRange();
             }
-            else if (globalLastFrequency > 37000 && myNewFreq <= 37000) //case where we are passing from V0 to V-1 range.
+            else if (globalLastFrequency > POWER_DERATE_LIMIT_FREQ2 && myNewFreq <= POWER_DERATE_LIMIT_FREQ2) //case where we are passing from V0 to V-1 range.
             {
                 requestUnitPowerRange();
             }
-            else if (globalLastFrequency <= 38000 && myNewFreq > 38000) //case where we are passiong V-1 to V0 again
+            else if (globalLastFrequency <= POWER_DERATE_LIMIT_FREQ3 && myNewFreq > POWER_DERATE_LIMIT_FREQ3) //case where we are passiong V-1 to V0 again
             {
                 requestUnitPowerRange();
             }
-            else if (globalLastFrequency > 38000 && myNewFreq <= 38000) //case where we are passing V0 to V1.
+            else if (globalLastFrequency > POWER_DERATE_LIMIT_FREQ3 && myNewFreq <= POWER_DERATE_LIMIT_FREQ3) //case where we are passing V0 to V1.
             {
                 requestUnitPowerRange();
             }
-            else if (globalLastFrequency <= 39000 && myNewFreq > 39000) //case where we are going V1 to V0 again.
+            else if (globalLastFrequency <= POWER_DERATE_LIMIT_FREQ4 && myNewFreq > POWER_DERATE_LIMIT_FREQ4) //case where we are going V1 to V0 again.
             {
                 requestUnitPowerRange();
             }
-            else if (globalLastFrequency > 39000 && myNewFreq <= 39000) //case where we are going V0 to V-1 again.
+            else if (globalLastFrequency > POWER_DERATE_LIMIT_FREQ4 && myNewFreq <= POWER_DERATE_LIMIT_FREQ4) //case where we are going V0 to V-1 again.
             {
                 requestUnitPowerRange();
             }
@@ -1355,9 +1355,9 @@ namespace RFS1000
             bool isGoodSweep = true;
             this.sweepDwell = verifySweepDwell();
             this.sweepContinuous = this.comboSweepMode.SelectedIndex;
-            // Frequency mode needs every field valid. Power mode only updates the estimate, and
-            // any other mode returns true.
-            if (this.globalSystemMode == 2) //Frequency mode
+            // Scan mode needs every field valid. List mode only updates the estimate, and any
+            // other mode returns true.
+            if (this.globalSystemMode == SYSTEM_MODE_SCAN)
             {
                 this.sweepStartHz = this.verifySweepFrequency(this.SweepStartFreqBox.Text);
                 this.sweepStopHz = this.verifySweepFrequency(this.SweepStopFreqBox.Text);
@@ -1373,7 +1373,7 @@ namespace RFS1000
                     isGoodSweep = false;
                 }
             }
-            if (this.globalSystemMode == 1) //power sweeping mode, 
+            if (this.globalSystemMode == SYSTEM_MODE_LIST)
             {
                 this.sweepTimeEstimate();
             }

@@ -66,12 +66,12 @@ namespace RFS1000
         }
 
         /// <summary>
-        /// Only list mode (1) is checked. There the unit's point count in listCountBox must be above 1,
+        /// Only list mode is checked. There the unit's point count in listCountBox must be above 1,
         /// and text that does not parse counts as 0 and fails. Every other mode passes.
         /// </summary>
         private Boolean listModeIsReady()
         {
-            if (globalSystemMode == 1)
+            if (globalSystemMode == SYSTEM_MODE_LIST)
             {
                 int i = 0;
                 int.TryParse(listCountBox.Text, out i);
@@ -197,13 +197,13 @@ namespace RFS1000
             return sweepSetSave();
         }
         /// <summary>
-        /// Mode 2 needs only valid scan values. Any other mode needs no sweep running and a ready
+        /// Scan mode needs only valid scan values. Any other mode needs no sweep running and a ready
         /// list.
         /// </summary>
         private Boolean saveChecker()
         {
 
-            if (globalSystemMode == 2)
+            if (globalSystemMode == SYSTEM_MODE_SCAN)
             {
                 if (sweepScanChecker())
                 {
@@ -448,7 +448,7 @@ namespace RFS1000
                         }
                         else
                         {
-                            Thread.Sleep(5);
+                            Thread.Sleep(COMMAND_DELAY_LISTADD);
                         }
                     }
                     return true;
@@ -547,7 +547,7 @@ namespace RFS1000
 
                 if (sweepTypeTab.SelectedIndex == 1)
                 {
-                    globalSystemMode = 1;
+                    globalSystemMode = SYSTEM_MODE_LIST;
                     sendCmd("SWE:MODE LIST");
                     requestUnitList();
                     requestUnitListCount();
@@ -564,7 +564,7 @@ namespace RFS1000
                 }
                 else
                 {
-                    globalSystemMode = 2;
+                    globalSystemMode = SYSTEM_MODE_SCAN;
                     sweepToggleBttn.Enabled = true;
                     sendCmd("SWE:MODE SCAN");
                 }
