@@ -134,13 +134,12 @@ namespace RFS1000
                 // before rounding and the step check. With an offset of -10, a box reading of
                 // -5.00 means a level of 5.
                 tmpPower = powerLevel_removeOffset(tmpPower); //remove the offset to our tmpPower prior to modulo check.
-                decimal tmpPower2 = tmpPower; //make a backup to check the modulo later.
                 // The next steps round the offset-free level to whole or half dB: a fraction above
                 // 0.5 goes away from zero to the next integer, a fraction below 0.5 is dropped,
                 // and exactly 0.5 is kept. For example 2.6 becomes 3, 2.4 becomes 2, 2.5 stays 2.5
                 // and -3.7 becomes -4.
-                int tmpPower3 = (int)tmpPower2; //round towards zero to nearest integer
-                decimal tmpPower4 = tmpPower2 - tmpPower3; //subtract the integer difference, now we have the decimal portion only -> mirrors modulo math.
+                int tmpPower3 = (int)tmpPower; //round towards zero to nearest integer
+                decimal tmpPower4 = tmpPower - tmpPower3; //subtract the integer difference, now we have the decimal portion only -> mirrors modulo math.
                 if (Math.Abs(tmpPower4) > 0.5m)
                 {
                     tmpPower4 = 1;
@@ -150,7 +149,7 @@ namespace RFS1000
                 //*** modulo math done using integer type, this just gets the integer, get the rounded portion, add them together in the end. **//
 
                 if (Math.Abs(tmpPower4) < 0.5m) //if we dont need to drop to 0.5
-                    tmpPower4 = 0; ;
+                    tmpPower4 = 0;
 
                 tmpPower = tmpPower3 + tmpPower4; //add the rounded integer to the rounded portion
 
@@ -250,7 +249,7 @@ namespace RFS1000
                     {
                         // TrackBar throws if the value lies outside its range, and the catch below
                         // absorbs that.
-                        trackBarVernier.Value = (int)tVernier;
+                        trackBarVernier.Value = tVernier;
                         if (tVernier != 0)
                         {
                             globalRFPowerValid = false;
@@ -271,10 +270,7 @@ namespace RFS1000
 
         private void vernierChange(object sender, EventArgs e)//drag bar changes value
         {
-            float value;
-            // The integer track bar value is turned into a float through its string form.
-            float.TryParse(Convert.ToString(trackBarVernier.Value), out value);
-            sendVernierValue(value);
+            sendVernierValue(trackBarVernier.Value);
         }
         private void sendVernierValue(float myPower)//send serial command
         {
@@ -361,7 +357,7 @@ namespace RFS1000
             // degrees are taken.
             if (byte.TryParse(newValue, out level) && level > 0 && level <= 180)
             {
-                CWPhaseAdjBox.Increment = (decimal)level;
+                CWPhaseAdjBox.Increment = level;
                 CWPhaseAdjBox.Focus();
             }
             else
@@ -687,13 +683,12 @@ namespace RFS1000
 
         private double verifyFrequency(string freqValue)
         {
-            string fixedFreq = freqValue;
             toolTip1.SetToolTip(this.CWFreqBox, ""); //clear the tooltip out, and set it only when we have a warning message.
 
             double testFreq;
             // Zero passes even when it lies below globalFreqMin. Callers treat any negative result
             // as rejected.
-            if (double.TryParse(fixedFreq, out testFreq) && ((testFreq <= this.globalFreqMax && testFreq >= this.globalFreqMin) || testFreq == 0)) //need to allow zero for init ^^
+            if (double.TryParse(freqValue, out testFreq) && ((testFreq <= this.globalFreqMax && testFreq >= this.globalFreqMin) || testFreq == 0)) //need to allow zero for init ^^
             {
                 if (testFreq > this.myDevice.freqWarningMax)
                 {
@@ -854,7 +849,7 @@ namespace RFS1000
                         if (!globalIsTCPlink) connectedPort.ReadTimeout = 250;
                         serResponse = sendCmd(myCommand);
                         this.DeviceCommand.Text = "";
-                        if (!globalIsTCPlink) connectedPort.ReadTimeout = (int)SERIAL_TIMEOUT;
+                        if (!globalIsTCPlink) connectedPort.ReadTimeout = SERIAL_TIMEOUT;
                     }
                 }
             }
@@ -1238,10 +1233,8 @@ namespace RFS1000
 
         private long verifySweepFrequency(string freqValue)
         {
-            string fixedFreq = freqValue;
-
             double testFreq = 0;
-            if (double.TryParse(fixedFreq, out testFreq) && (testFreq <= this.deviceMaxFreqList[this.globalDeviceIndex] 
+            if (double.TryParse(freqValue, out testFreq) && (testFreq <= this.deviceMaxFreqList[this.globalDeviceIndex] 
                 && testFreq >= this.deviceMinFreqList[this.globalDeviceIndex]))
             {
             }

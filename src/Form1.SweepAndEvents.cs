@@ -29,11 +29,8 @@ namespace RFS1000
         /// </summary>
         private int sweepTimeEstimate()
         {
-            int mydwell = sweepDwell;
-            int mypoints = sweepPoints;
-
-            float totalTime = (mypoints * mydwell) * 0.001f; // from ms to s
-            float deadTime = (mypoints * 0.004f); // Estimated PLL settle time
+            float totalTime = (sweepPoints * sweepDwell) * 0.001f; // from ms to s
+            float deadTime = (sweepPoints * 0.004f); // Estimated PLL settle time
 
             return (int)((totalTime + deadTime) * 1000);
         }
@@ -257,9 +254,7 @@ namespace RFS1000
         {
             try
             {
-                Boolean rftest = RFStatus();
-
-                if (!rftest)
+                if (!RFStatus())
                 {
                     checkAndSendFreq();
                     sendCmd("OUTP:STAT ON");
@@ -1246,14 +1241,10 @@ namespace RFS1000
 
         private void newSNChecked_CheckedChanged(object sender, EventArgs e)
         {
-            Boolean macanbeditedbool = false;
             // Each toggle resets the text to the stored serial, discarding edits. The box is
             // editable only while checked.
             currSerial.Text = GARNOTIXSerial;
-            if (newSNChecked.Checked)
-                macanbeditedbool = true;
-
-            currSerial.ReadOnly = !macanbeditedbool;
+            currSerial.ReadOnly = !newSNChecked.Checked;
         }
 
         private void factoryReset_Click(object sender, EventArgs e)

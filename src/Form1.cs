@@ -489,12 +489,11 @@ namespace RFS1000
             TimeoutObject.Reset();
             // Clear the Exception Object No Exception       
             socketexception = null;
-            String server = serverIP;
             Int32 port = 10001;
              // Create TcpClient 
             TcpClient TCP_Socket = new TcpClient();
             // Asynchronously tries to establish a Connection 
-            IAsyncResult asyncresult = TCP_Socket.BeginConnect(server, port, new AsyncCallback(TCP_myCallBack), TCP_Socket);
+            IAsyncResult asyncresult = TCP_Socket.BeginConnect(serverIP, port, new AsyncCallback(TCP_myCallBack), TCP_Socket);
             // Wait for Specified Time either to Throw or Proceed if Connection Fails
             if (TimeoutObject.WaitOne(2000, false))
             {
@@ -686,7 +685,7 @@ namespace RFS1000
             {
                 // The query goes to the DiscoveryAddress setting, by default the broadcast address,
                 // so only units on the local subnet can answer.
-                IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.DiscoveryAddress), (Int32)UDP_XPORT_PORT); 
+                IPEndPoint ipEndLocal = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.DiscoveryAddress), UDP_XPORT_PORT); 
                 Byte[] xport_search = {0,0,0,0xF6}; //RETURN A "SU" PACKET
                 udpSearch.Send(xport_search, xport_search.Length, ipEndLocal);
                 IPEndPoint ipEnd = new IPEndPoint(IPAddress.Any, 0);
@@ -713,7 +712,7 @@ namespace RFS1000
                     getinfoOnly = true;
                     getDeviceInfo();
                     getinfoOnly = false;
-                    addDevices(myIPAddress.ToString());
+                    addDevices(myIPAddress);
                 }
             }
             catch (Exception e) { }
@@ -755,7 +754,7 @@ namespace RFS1000
                     getinfoOnly = true;
                     // testPort returns null when the port cannot be opened. The probe still runs,
                     // and its failure leaves the identity fields null.
-                    connectedPort = testPort(AvailablePorts[i].ToString());
+                    connectedPort = testPort(AvailablePorts[i]);
                     getDeviceInfo();
                     addDevices(AvailablePorts[i]);
                     getinfoOnly = false;
@@ -956,7 +955,6 @@ namespace RFS1000
             System.Threading.Thread.Sleep(COMMAND_DELAY_TIME); //PAUSE BEFORE SENDING ADDITIONAL QUERIES
             try
             {
-                string myResult = null;
                 // Clear the identity fields before every probe so that a port or address giving no
                 // usable reply leaves GARNOTIXModel null and addDevices skips it, instead of
                 // listing the previous device again.
@@ -964,7 +962,7 @@ namespace RFS1000
                 GARNOTIXModel = null;
                 GARNOTIXSerial = null;
                 BNCFWVer = null;
-                myResult = sendCmd("*IDN?");
+                string myResult = sendCmd("*IDN?");
 
                 // Replies of ten characters or fewer leave the identity fields null. This includes
                 // the empty string sendCmd returns when offline or after a failure.
