@@ -138,20 +138,20 @@ namespace RFS1000
                 // 0.5 goes away from zero to the next integer, a fraction below 0.5 is dropped,
                 // and exactly 0.5 is kept. For example 2.6 becomes 3, 2.4 becomes 2, 2.5 stays 2.5
                 // and -3.7 becomes -4.
-                int tmpPower3 = (int)tmpPower; //round towards zero to nearest integer
-                decimal tmpPower4 = tmpPower - tmpPower3; //subtract the integer difference, now we have the decimal portion only -> mirrors modulo math.
-                if (Math.Abs(tmpPower4) > 0.5m)
+                int integerPart = (int)tmpPower; //round towards zero to nearest integer
+                decimal fractionPart = tmpPower - integerPart; //subtract the integer difference, now we have the decimal portion only -> mirrors modulo math.
+                if (Math.Abs(fractionPart) > 0.5m)
                 {
-                    tmpPower4 = 1;
+                    fractionPart = 1;
                     if (tmpPower < 0)
-                        tmpPower4 = -1;
+                        fractionPart = -1;
                 }
                 //*** modulo math done using integer type, this just gets the integer, get the rounded portion, add them together in the end. **//
 
-                if (Math.Abs(tmpPower4) < 0.5m) //if we dont need to drop to 0.5
-                    tmpPower4 = 0;
+                if (Math.Abs(fractionPart) < 0.5m) //if we dont need to drop to 0.5
+                    fractionPart = 0;
 
-                tmpPower = tmpPower3 + tmpPower4; //add the rounded integer to the rounded portion
+                tmpPower = integerPart + fractionPart; //add the rounded integer to the rounded portion
 
                 //the following math mirrors the modulo math performed by the RFS-1000 for step size, but its scaled up to avoid decimal math on user's machine.                
 

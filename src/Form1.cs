@@ -929,20 +929,20 @@ namespace RFS1000
             // "BAD", such as the bad-command response, shows "----".
             if (results.Length > 5 && !results.Contains("BAD"))
             {
-                int intResult=0;
+                int year=0;
                 // The reply is read as YYMMDD, with the year taken as 20YY. Example: "240315"
                 // gives 2024, month 3, day 15 and the text "2024  March  15".
-                Int32.TryParse("20" + results.Substring(0, 2), out intResult);
-                int intResult2 = 0;
-                Int32.TryParse(results.Substring(2, 2), out intResult2);
-                int intResult3 = 0;
-                Int32.TryParse(results.Substring(4, 2), out intResult3);
+                Int32.TryParse("20" + results.Substring(0, 2), out year);
+                int month = 0;
+                Int32.TryParse(results.Substring(2, 2), out month);
+                int day = 0;
+                Int32.TryParse(results.Substring(4, 2), out day);
                 // A month or day out of range makes this constructor throw. The exception is not
                 // caught here and reaches the caller's catch, which closes the link.
-                DateTime myDate = new DateTime(intResult,intResult2,intResult3);
+                DateTime myDate = new DateTime(year,month,day);
                 // The month name comes from the thread culture, which the constructor sets to
                 // en-US.
-                results = intResult.ToString() + "  " + myDate.ToString("MMMM") + "  " + intResult3.ToString("00");
+                results = year.ToString() + "  " + myDate.ToString("MMMM") + "  " + day.ToString("00");
             }
             else
             {results = "----";}
