@@ -1142,7 +1142,6 @@ namespace RFS1000
             //clear sweep textboxes
             this.SweepStartFreqBox.Text = "";
             this.SweepStopFreqBox.Text = "";
-            this.SweepStopFreqBox.Text = "";
             this.SweepDwellBox.Text = "";
             this.SweepPointsBox.Text = "";
 

@@ -674,7 +674,6 @@ namespace RFS1000
             // again at the end.
             globalIsTCPlink = true;
             
-            System.String returned_data;
             System.String myIPAddress = "";
             
             //USE THE XPORT PROPRIETARY PROTOCOL
@@ -700,8 +699,7 @@ namespace RFS1000
 
                 while (udpSearch.Available > 0)
                 {
-                    Byte[] returned_bytes = udpSearch.Receive(ref ipEnd);
-                    returned_data = BitConverter.ToString(returned_bytes);
+                    udpSearch.Receive(ref ipEnd);
                     myIPAddress = ipEnd.Address.ToString();
                     // Each responder gets its own connection. The previous one is closed first, so at
                     // most one TCP client is held.
